@@ -55,13 +55,13 @@ namespace Telerik.RadSpellUtils
 
             // Validation runs on a copy parsed back from the document's serialized text, not on
             // the in-memory DOM, so the XmlDocument itself is never changed.
-            XmlTextReader xmlTextReader = new XmlTextReader(new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlDoc.OuterXml)));
-			// A null resolver stops external DTDs and entities from being resolved while reading.
-			xmlTextReader.XmlResolver = null;
+            XmlTextReader xmlTextReader = new XmlTextReader(new System.IO.StringReader(xmlDoc.OuterXml));
+			// A resolver that refuses every URI stops external DTDs and entities from being resolved while reading.
+			xmlTextReader.XmlResolver = XmlResolver.ThrowingResolver;
 			// Create the validating reader.
 			XmlValidatingReader reader = new XmlValidatingReader(xmlTextReader);
-			// The validating reader has its own resolver, so it is also set to null.
-			reader.XmlResolver = null;
+			// The validating reader has its own resolver, so it also refuses every URI.
+			reader.XmlResolver = XmlResolver.ThrowingResolver;
 			reader.Schemas.Add(schemaColl);
 
 			// Set the validation event handler
